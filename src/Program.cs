@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace ObriRa
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static int Main(string[] args)
+        {
+            // Both calls must run before any form is created; SetCompatibleTextRenderingDefault
+            // throws once a window exists.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            WebServiceModel webServiceModel = new WebServiceModel();
+            ErrorReporterForm mainForm = new ErrorReporterForm();
+            ErrorReportContentsForm contentsForm = new ErrorReportContentsForm();
+            StatusView statusView = new StatusView(mainForm);
+            return AppController.Instance.Run(args, webServiceModel, mainForm, contentsForm, statusView);
+        }
+    }
+}
