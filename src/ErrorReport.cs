@@ -160,7 +160,7 @@ namespace ObriRa {
             set {
                 if(value != null) {
                     m_binaryDumpTruncated = value.Length > Settings.Default.MaxBinaryUploadSize;
-                    int length = Math.Min(value.Length, Settings.Default.MaxBinaryUploadSize);
+                    int length = (int)Math.Min(value.Length, Settings.Default.MaxBinaryUploadSize);
                     m_binaryDump = new byte[length];
                     Array.Copy(value, m_binaryDump, length);
                 }
@@ -208,7 +208,7 @@ namespace ObriRa {
                 }
                 m_xmlStringTruncated = value.Length > Settings.Default.MaxXmlUploadSize;
                 // Same effect as Substring: keeps the first MaxXmlUploadSize characters.
-                m_xmlString = new StringBuilder(value).ToString(0, Math.Min(value.Length, Settings.Default.MaxXmlUploadSize));
+                m_xmlString = new StringBuilder(value).ToString(0, (int)Math.Min(value.Length, Settings.Default.MaxXmlUploadSize));
             }
         }
 
@@ -278,11 +278,11 @@ namespace ObriRa {
         /// <param name="str">The string to truncate. Cannot be null.</param>
         /// <param name="maxSize">The maximum size</param>
         /// <returns>The truncated string</returns>
-        private string TruncateStringToSize(string str, int maxSize) {
+        private string TruncateStringToSize(string str, long maxSize) {
             if(str == null) {
                 throw new ArgumentNullException("str");
             }
-            return str.Substring(0, Math.Min(str.Length, maxSize));
+            return str.Substring(0, (int)Math.Min(str.Length, maxSize));
         }
 
         #endregion

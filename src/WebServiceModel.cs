@@ -11,6 +11,7 @@ namespace ObriRa
     {
         private string _productionServerUrl;
         private string _testServerUrl;
+        private string _destinationUrl;
 
         private com.agilent.business.software.ReportErr CreateProductionServerReportErr()
         {
@@ -73,6 +74,14 @@ namespace ObriRa
         #region implementation of IWebServiceModel
 
         /// <summary>
+        /// The resolved service address, or the jump station's while its lookup fails.
+        /// </summary>
+        string IWebServiceModel.DestinationUrl
+        {
+            get { return _destinationUrl; }
+        }
+
+        /// <summary>
         /// Returns false on any failure, including a failed redirect lookup. The timeout covers
         /// only the probe request, not the redirect lookup.
         /// </summary>
@@ -85,6 +94,7 @@ namespace ObriRa
                 string url;
                 if (isProductionServer)
                 {
+                    _destinationUrl = Properties.Settings.Default.UrlProductionServerJumpStation;
                     // The proxy is created only to obtain the resolved address and is then
                     // disposed.
                     using (com.agilent.business.software.ReportErr oRE = CreateProductionServerReportErr())
@@ -94,11 +104,13 @@ namespace ObriRa
                 }
                 else
                 {
+                    _destinationUrl = Properties.Settings.Default.UrlTestServerJumpStation;
                     using (com.agilent.cos.gsdcwtest.ReportErr oRE = CreateTestServerReportErr())
                     {
                         url = oRE.Url;
                     }
                 }
+                _destinationUrl = url;
                 Uri uri = new Uri(url);
                 {
                     HttpWebRequest webReq = (HttpWebRequest)HttpWebRequest.Create(uri);
