@@ -20,6 +20,9 @@ namespace ObriRa
             ErrorReporterForm mainForm = new ErrorReporterForm();
             ErrorReportContentsForm contentsForm = new ErrorReportContentsForm();
             StatusView statusView = new StatusView(mainForm);
+            // Usage ends the process with Environment.Exit; under Mono the finalizer of a message box
+            // owned by the undisposed main form then throws and turns the exit code into 255.
+            AppDomain.CurrentDomain.ProcessExit += delegate { mainForm.Dispose(); };
             return AppController.Instance.Run(args, webServiceModel, mainForm, contentsForm, statusView);
         }
     }
