@@ -6,5 +6,5 @@ set -e
 cd "$(dirname "$0")"
 dotnet build src -nologo -v q -p:AppConfig="$PWD/stubs/ObriRa.exe.config"
 python3 stubs/report_service.py 8731 reports & service=$!
-trap 'kill $service' EXIT
+trap 'kill $service 2>/dev/null || true' EXIT
 MONO_IOMAP=all mono src/bin/Debug/net48/ObriRa.exe "$@"
