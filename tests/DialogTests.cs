@@ -13,13 +13,16 @@ namespace ObriRa.Tests
         {
             using (CrashFiles files = new CrashFiles()) {
                 RecordingStatusView status = new RecordingStatusView();
-                string title = null, header = null, body = null, stepsWithHint = null, contents = null;
+                string title = null, header = null, body = null, hint = null, stepsWithHint = null, contents = null;
 
                 int result = App.Run(files.Args(), status, (form, contentsForm) => {
                     IMainView view = form;
                     title = form.Text;
                     header = App.Find<Label>(form, "m_headerLabel").Text;
                     body = App.Find<Label>(form, "m_bodyLabel").Text;
+                    // Focus goes to the first control in tab order, as when the window is activated.
+                    form.SelectNextControl(null, true, true, true, false);
+                    hint = App.Find<TextBox>(form, "m_stepsToReproduceTextBox").Text;
                     stepsWithHint = view.StepsToReproduce;
 
                     view.UserName = "Ann Tester";
@@ -38,6 +41,7 @@ namespace ObriRa.Tests
                 Assert.Equal("Widget", title);
                 Assert.Contains("Widget", header);
                 Assert.Contains("Widget", body);
+                Assert.NotEqual("", hint);
                 Assert.Equal("", stepsWithHint);
                 Assert.Contains("Product:      Widget\n", contents);
                 Assert.Contains("ErrorSummary: Crashed on save\n", contents);
