@@ -4,6 +4,8 @@
 # service again. The exit code is ObriRa's.
 set -e
 cd "$(dirname "$0")"
+# A test build leaves a generated config newer than this one; touching it makes the build use it.
+touch stubs/ObriRa.exe.config
 dotnet build src -nologo -v q -p:AppConfig="$PWD/stubs/ObriRa.exe.config"
 python3 stubs/report_service.py 8731 reports & service=$!
 trap 'kill $service 2>/dev/null || true' EXIT
