@@ -46,12 +46,13 @@ namespace ObriRa
 
         /// <summary>
         /// HttpWebRequest follows redirects by default, so ResponseUri is the final address.
-        /// Returns null on a non-2xx status or on any exception, and the exception is written only
-        /// to trace output.
+        /// On a non-2xx status or on any exception it throws a WebException that names the jump
+        /// station and carries that exception, which is also written to trace output.
         /// </summary>
         private static Uri ResolveJumpStation( Uri jumpStationUrl )
         {
             Uri uri = null;
+            Exception cause = null;
             try
             {
                 HttpWebRequest webReq = (HttpWebRequest)HttpWebRequest.Create(jumpStationUrl);
@@ -67,6 +68,11 @@ namespace ObriRa
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.ToString());
+                cause = ex;
+            }
+            if (uri == null)
+            {
+                throw new WebException(string.Format(Properties.Resources.CouldNotEstablishConnectionFormat, jumpStationUrl), cause);
             }
             return uri;
         }

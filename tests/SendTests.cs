@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -65,6 +66,11 @@ namespace ObriRa.Tests
                 Assert.Equal(new[] { "retry? " + string.Format(Properties.Resources.CouldNotEstablishConnectionFormat,
                     "http://127.0.0.1:9/find/ErrorReporterTestService") + Properties.Resources.AskIfTryAgain }, status.Messages);
                 Assert.True(File.Exists(files.Report) && File.Exists(files.Binary) && File.Exists(files.Xml));
+
+                IWebServiceModel model = new WebServiceModel();
+                Assert.Equal(string.Format(Properties.Resources.CouldNotEstablishConnectionFormat, "http://127.0.0.1:9/find/ErrorReporterTestService"),
+                    Assert.Throws<WebException>(() => model.SendReportToTestService(new ErrorReport())).Message);
+                Assert.IsType<WebException>(Assert.Throws<WebException>(() => model.SendReportToProductionService(new ErrorReport())).InnerException);
             }
         }
 
