@@ -32,7 +32,7 @@ namespace ObriRa {
 
         private byte[] m_binaryDump;
         private bool m_binaryDumpTruncated;
-        private bool m_crasDumpTextTruncated;
+        private bool m_crashDumpTextTruncated;
         private bool m_xmlStringTruncated;
 
         #endregion
@@ -186,13 +186,13 @@ namespace ObriRa {
                     return;
                 }
                 // Flag is computed before truncation, from the full input length.
-                m_crasDumpTextTruncated = value.Length > Settings.Default.MaxReportUploadSize;
+                m_crashDumpTextTruncated = value.Length > Settings.Default.MaxReportUploadSize;
                 m_crashDumpText = TruncateStringToSize(value, (int) Settings.Default.MaxReportUploadSize);
             }
         }
 
         public bool CrashDumpTextTruncated {
-            get { return m_crasDumpTextTruncated; }
+            get { return m_crashDumpTextTruncated; }
         }
 
         public string XmlPath {
