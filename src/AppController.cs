@@ -189,9 +189,8 @@ namespace ObriRa
 
             // Appended, not assigned, so crash text already read and every read failure all stay
             // in the report.
-            string temp = String.Format("\n\n{0} could not read file: {1}\nException info:\n{2}\n",
+            errorReport.CrashDumpText += String.Format("\n\n{0} could not read file: {1}\nException info:\n{2}\n",
                 Application.ProductName, filePath, ex.ToString());
-            errorReport.CrashDumpText += temp;
         }
 
         private static void DeleteFile(string path) {

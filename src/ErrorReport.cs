@@ -187,7 +187,7 @@ namespace ObriRa {
                 }
                 // Flag is computed before truncation, from the full input length.
                 m_crashDumpTextTruncated = value.Length > Settings.Default.MaxReportUploadSize;
-                m_crashDumpText = TruncateStringToSize(value, (int) Settings.Default.MaxReportUploadSize);
+                m_crashDumpText = TruncateStringToSize(value, Settings.Default.MaxReportUploadSize);
             }
         }
 
