@@ -63,7 +63,7 @@ namespace ObriRa
                 m_mainView.SendReportClicked += new EventHandler(m_mainView_SendReportClicked);
                 m_mainView.DontSendReportClicked += new EventHandler(m_mainView_DontSendReportClicked);
                 m_mainView.ShowReportContentsClicked += new EventHandler(m_mainView_ShowReportContentsClicked);
-                ((Form)m_mainView).Closing += new System.ComponentModel.CancelEventHandler(AppController_Closing);
+                ((Form)m_mainView).Closing += new System.ComponentModel.CancelEventHandler(m_mainView_Closing);
                 m_contentsView.HandleUrlClicked += new EventHandler<LinkClickedEventArgs>(m_contentsView_HandleUrlClicked);
                 InstallAppIcon();
 
@@ -307,7 +307,7 @@ namespace ObriRa
         /// Runs on every close. Files are deleted only after a successful upload, and a file whose
         /// Truncated flag is set is kept.
         /// </summary>
-        void AppController_Closing(object sender, CancelEventArgs e) {
+        void m_mainView_Closing(object sender, CancelEventArgs e) {
             ((Form)m_mainView).Hide();
             
             if (m_uploadCompletedSuccessfully) {
